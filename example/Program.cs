@@ -59,6 +59,8 @@ public static class Program
 		if(words.Length == 0)
 			return;
 		string argument = words.Length > 1 ? words[1] : "";
+		float seconds;
+		float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
 		GameObject player = Find("Player");
 		PlayerInventory inventory = player.GetComponent<PlayerInventory>();
 		GameObject target = Find(words[0] == "take" || words[0] == "drop" ? "item" + argument : argument);
@@ -67,15 +69,15 @@ public static class Program
 			case "ahead":
 			case "back":
 				Input.axes["Vertical"] = words[0] == "ahead" ? 1 : -1;
-				Run(float.Parse(argument, CultureInfo.InvariantCulture));
+				Run(seconds);
 				break;
 			case "left":
 			case "right":
 				Input.axes["Horizontal"] = words[0] == "right" ? 1 : -1;
-				Run(float.Parse(argument, CultureInfo.InvariantCulture));
+				Run(seconds);
 				break;
 			case "wait":
-				Run(float.Parse(argument, CultureInfo.InvariantCulture));
+				Run(seconds);
 				break;
 			case "enter":
 			case "leave":
