@@ -254,11 +254,12 @@ public class PlayerInventory : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Raises volume by 0.01 about once per frame up to 0.25, about 25 frames from silence.
+	/// Raises volume by 0.01 about once per frame up to 0.25, about 25 frames from silence; stops
+	/// once the store closes.
 	/// </summary>
 	IEnumerator fadeInMarket()
 	{
-		while(marketSFX.volume < 0.25f)
+		while(storeOpen && marketSFX.volume < 0.25f)
 		{
 			yield return new WaitForSeconds (Time.deltaTime);
 			marketSFX.volume += 0.01f;
@@ -266,12 +267,11 @@ public class PlayerInventory : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Can run at the same time as fadeInMarket if the store is closed mid-fade, each pulling the
-	/// volume the other way.
+	/// Stops once the store opens again, so it never pulls against fadeInMarket.
 	/// </summary>
 	IEnumerator fadeOutMarket()
 	{
-		while(marketSFX.volume > 0)
+		while(!storeOpen && marketSFX.volume > 0)
 		{
 			yield return new WaitForSeconds (Time.deltaTime);
 			marketSFX.volume -= 0.01f;
