@@ -14,14 +14,14 @@ public class Date : MonoBehaviour
 	
 	private PlayerController player;
 	private System.DateTime currDateTime;
-	private float dayWaitTime;
+	private float monthWaitTime;
 	
 	void Start () 
 	{
 		GameObject playerGameObject = GameObject.FindWithTag("Player");
 		player = playerGameObject.transform.GetComponent<PlayerController>();
-		// Each tick advances one month despite the name: 30 s / 12 = 2.5 s per month.
-		dayWaitTime = YEAR_TIME / 12;
+		// Each tick advances one month: 30 s / 12 = 2.5 s per month.
+		monthWaitTime = YEAR_TIME / 12;
 		currDateTime = new System.DateTime(START_YEAR, 1, 1);
 		StartCoroutine(PassTime());
 	}
@@ -81,7 +81,7 @@ public class Date : MonoBehaviour
 	{
 		while(true)
 		{
-			yield return new WaitForSeconds(dayWaitTime);
+			yield return new WaitForSeconds(monthWaitTime);
 			// The coroutine keeps running after death but no longer advances the date.
 			if(player.alive)
 				currDateTime = currDateTime.AddMonths(1);
