@@ -102,11 +102,11 @@ public class PlayerInventory : MonoBehaviour
 	/// <summary>
 	/// Hides a slot and its count label when the count is zero or less, and shows them otherwise.
 	/// </summary>
-	void UpdateInventoryItemUI(InventoryItem inventoryItem, GameObject itemUI, UILabel itemCount, int currBalance)
+	void UpdateInventoryItemUI(InventoryItem inventoryItem, GameObject itemUI, UILabel itemCount, int currCount)
 	{
-		itemCount.text = currBalance.ToString();
+		itemCount.text = currCount.ToString();
 		
-		if(currBalance <= 0 )
+		if(currCount <= 0 )
 		{
 			itemUI.SetActive(false);
 			itemCount.gameObject.transform.parent.gameObject.SetActive(false);
